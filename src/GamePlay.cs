@@ -374,9 +374,8 @@ if(HeliDestroy.heliHitted  || CollisionDetectionFireActivation.tankhitted || jet
 		btnHealthX = SW*0.122f;
 		btnHealthY = SH*0.0f;
 		isPause = false;
-		// gunHanddle is found on this object, while SwitchGun and Zoom go through the assigned
-		// gunHandle field.
-		gunHanddle=GetComponent<GunHanddle>();
+		// The GunHanddle on this object is the one that SwitchGun, Zoom and enabled go through.
+		gunHandle=GetComponent<GunHanddle>();
 	}
 	public bool isDeathAds = true;
 	/// <summary>

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MarineTroopHitDownRun : MonoBehaviour
+{
+	// Set when this hits the player; GamePlay draws the blood overlay and clears it.
+	public static bool isDrawBloodTexture1;
+}
