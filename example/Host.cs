@@ -16,7 +16,7 @@ public static class Host
 			Console.Write(Command(line));
 	}
 
-	// Loads the level from the empty start scene.
+	// Loads the level and runs its first frame.
 	public static void Start(string level)
 	{
 		Application.sceneBuilder = BuildScene;

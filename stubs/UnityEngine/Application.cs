@@ -20,8 +20,11 @@ namespace UnityEngine
 		public static void LoadLevel(int index) => next = levels[index];
 
 		// One frame: Update, due invokes, OnGUI, then game time moves on and a requested level loads.
+		// A level asked for outside a frame, as the host does at the start, loads before it.
 		public static void RunFrame()
 		{
+			if (next != null)
+				Load();
 			MonoBehaviour.Send("Update", true);
 			MonoBehaviour.RunInvokes();
 			GUI.drawn.Clear();
