@@ -97,7 +97,7 @@ public class GamePlay : MonoBehaviour
 			
 		// Escape toggles pause only while the player is alive and the level has not ended, so it
 		// cannot reopen play on top of an end screen.
-		if(PlayerPrefs.GetFloat("PHealth") >= 0 && (CheckE.gameEnd== false) &&  Input.GetKeyDown(KeyCode.Escape))
+		if(PlayerPrefs.GetFloat("PHealth") > 0 && (CheckE.gameEnd== false) &&  Input.GetKeyDown(KeyCode.Escape))
 		{
 			isPause =  !isPause;
 			if(isPause == true)
@@ -298,7 +298,7 @@ if(HeliDestroy.heliHitted  || CollisionDetectionFireActivation.tankhitted || jet
 		{
 			PlayerPrefs.SetInt("Level" , 1);
 			if(CheckE.healthCounter < 2)
-		    {CheckE.healthCounter ++;}
+		    {CheckE.healthCounter = 2;}
 		    PlayerPrefs.Save();
 		}else if(Application.loadedLevelName == "Level2")
 		{

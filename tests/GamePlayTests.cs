@@ -38,7 +38,7 @@ public class GamePlayTests
 		Assert.False(GamePlay.gotAmmo);
 		Assert.Equal(1, GetInt("Level"));
 		Assert.Equal(1000f, GetFloat("PHealth"));
-		Assert.Equal(1, Find<CheckDestinationPoints>().healthCounter);
+		Assert.Equal(2, Find<CheckDestinationPoints>().healthCounter);
 		Assert.Equal(99, GetInt("RocketAmount"));
 		Assert.Equal(40, StatisticsAll.moneyAll);
 		Assert.Equal("True", GetString("SoundOn"));
@@ -201,6 +201,7 @@ public class GamePlayTests
 			Assert.Equal(0f, Time.timeScale);
 		}
 		Assert.Equal(time, Time.time);
+		Assert.Equal(0, GetInt("Pause"));
 	}
 
 	[Fact]
