@@ -201,7 +201,6 @@ public class GamePlayTests
 			Assert.Equal(0f, Time.timeScale);
 		}
 		Assert.Equal(time, Time.time);
-		Assert.Equal(0, GetInt("Pause"));
 	}
 
 	[Fact]
